@@ -16,6 +16,6 @@ public class GenerateSpark : MonoBehaviour
 
         GameObject spark = Instantiate(sparks[index], transform);
         // Shifts each spark sideways by a whole number from -12 to 12.
-        spark.transform.position += Vector3.left * Random.Range(-13, 13);
+        spark.transform.position += Vector3.left * Random.Range(-12, 13);
     }
 }
