@@ -9,7 +9,7 @@ public static class Program
 
     public static GameManager Load()
     {
-        // Sparks reach the knight before they are removed.
+        // Above where sparks are removed.
         var knight = new GameObject { transform = { position = new Vector3(0f, -2f) } };
         knight.AddComponent<SpriteRenderer>();
         knight.AddComponent<Collider2D>();

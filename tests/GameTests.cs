@@ -13,7 +13,7 @@ public class GameTests
         return shown;
     }
 
-    // Lifts the knight out of the sparks' way; it may not walk before S.
+    // Lifts the knight out of the sparks' way; no walk before S.
     private static GameManager Begin()
     {
         GameManager game = Program.Load();
