@@ -38,7 +38,7 @@ public static class Program
         Knight knight = game.player;
         Engine.Frame(line.Split().Where(key => key != "").Select(Enum.Parse<KeyCode>).ToArray());
         return (game.instructions.enabled ? game.instructions.text + " | " : "") + game.scoreText.text
-            + $" | knight {knight.transform.position.x:0.0} " + (knight.knightPos.flipX ? "left" : "right")
+            + $" | knight {knight.transform.position.x:0.0} " + (knight.spriteRenderer.flipX ? "left" : "right")
             + (knight.animator.bools.TryGetValue("isMoving", out bool walking) && walking ? " walking" : "")
             + $" | sparks {Engine.scene.OfType<Spark>().Count()} | sounds {knight.sparkSound.plays}";
     }

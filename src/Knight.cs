@@ -5,7 +5,7 @@ public class Knight : MonoBehaviour
     private Vector3 boundary;
     private bool isMoving = false;
     public Animator animator;
-    public SpriteRenderer knightPos;
+    public SpriteRenderer spriteRenderer;
     public AudioSource sparkSound;
     private void OnEnable()
     {
@@ -20,7 +20,7 @@ public class Knight : MonoBehaviour
         // Bottom-left of the screen in world space; boundary.x is negative, so -boundary.x is the
         // right edge.
         boundary = Camera.main.ScreenToWorldPoint(Vector3.zero);
-        knightPos = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
     }
 
     // Update is called once per frame
@@ -31,7 +31,7 @@ public class Knight : MonoBehaviour
             // Fixed step per frame, so speed follows frame rate; at timeScale 0 Update still runs
             // but the component is disabled.
             this.transform.position += Vector3.right / 5;
-            knightPos.flipX = false;
+            spriteRenderer.flipX = false;
             if (!isMoving)
             {
                 isMoving = true;
@@ -43,7 +43,7 @@ public class Knight : MonoBehaviour
         if (Input.GetKey(KeyCode.LeftArrow) && this.transform.position.x > (boundary.x + 3))
         {
             this.transform.position += Vector3.left / 5;
-            knightPos.flipX = true;
+            spriteRenderer.flipX = true;
             if (!isMoving)
             {
                 isMoving = true;
