@@ -3,7 +3,7 @@ using UnityEngine;
 public class Spark : MonoBehaviour
 {
     private float ground;
-    private Vector3 dir;
+    private Vector3 velocity;
     public float gravity = -9.8f;
 
     // Start is called before the first frame update
@@ -17,8 +17,8 @@ public class Spark : MonoBehaviour
     void Update()
     {
         // Speed grows by gravity each second, so sparks accelerate as they fall.
-        dir.y += gravity * Time.deltaTime;
-        transform.position += dir * Time.deltaTime;
+        velocity.y += gravity * Time.deltaTime;
+        transform.position += velocity * Time.deltaTime;
 
         // Removed 5 units above ground, or at once when the game stops.
         if (transform.position.y < ground + 5 || !FindObjectOfType<GameManager>().IsRunning())
